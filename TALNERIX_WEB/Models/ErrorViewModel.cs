@@ -1,0 +1,7 @@
+namespace ElnoTix.Models
+{
+    public class ErrorViewModel
+    {
+        public string RequestId { get; set; }
+    }
+}
