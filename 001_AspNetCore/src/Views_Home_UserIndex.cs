@@ -159,13 +159,19 @@ namespace AspNetCore
         }
         #pragma warning restore 1998
 
-        private void WriteTextField(string name, string label, bool required)
+        private void WriteFieldLabel(string name, string label)
         {
             WriteLiteral("        <div class=\"col-sm-4 form-group\">\r\n            <label for=\"");
             Write(name);
             WriteLiteral("\">");
             Write(label);
-            WriteLiteral("</label>\r\n            <input class=\"form-control\" type=\"text\" id=\"");
+            WriteLiteral("</label>\r\n");
+        }
+
+        private void WriteTextField(string name, string label, bool required)
+        {
+            WriteFieldLabel(name, label);
+            WriteLiteral("            <input class=\"form-control\" type=\"text\" id=\"");
             Write(name);
             WriteLiteral("\" name=\"");
             Write(name);
@@ -174,11 +180,8 @@ namespace AspNetCore
 
         private void WriteSelectStart(string name, string label, bool required)
         {
-            WriteLiteral("        <div class=\"col-sm-4 form-group\">\r\n            <label for=\"");
-            Write(name);
-            WriteLiteral("\">");
-            Write(label);
-            WriteLiteral("</label>\r\n            <select class=\"form-control\" id=\"");
+            WriteFieldLabel(name, label);
+            WriteLiteral("            <select class=\"form-control\" id=\"");
             Write(name);
             // The package list has no name, so it is not posted with the member's fields.
             if (name != "Package")
