@@ -583,12 +583,12 @@ namespace AspNetCore
                 // with neither ticked. Their mutual exclusion comes only from the mode1 and mode2
                 // click handlers.
                 WriteLiteral(@"  <span class=""custom-checkbox__text common"">Semi-Yearly</span>
-                <input id=""mode1""  type=""checkbox""   data-parsley-error-message=""Please choose at least one option"">
+                <input id=""mode1"" value=""1"" type=""checkbox""   data-parsley-error-message=""Please choose at least one option"">
                 <span class=""custom-checkbox__checkmark""></span>
             </label>
             <label class=""custom-checkbox-container"">
                 <span class=""custom-checkbox__text common"">Yearly</span>
-                <input id=""mode2""  type=""checkbox""    data-parsley-error-message=""Please choose at least one option"">
+                <input id=""mode2"" value=""2"" type=""checkbox""    data-parsley-error-message=""Please choose at least one option"">
                 <span class=""custom-checkbox__checkmark""></span>
             </label>
         </div>
@@ -792,14 +792,14 @@ namespace AspNetCore
                         },
 
                         success: function (response) {
-                            if (response) {
+                            if (response.indexOf(""0,"") != 0) {
        ");
-                // Any truthy response counts as success and shows the alert. A falsy one, such as
-                // false or an empty string, is only logged.
+                // ApplicationDataInsert answers "<id>, " on success and "0,<message>" on failure,
+                // so an answer that starts with "0," shows the database's message instead.
                 WriteLiteral(@"                         alert(""Group Insuarnce Application Form Submitted successfully"");
                             }
                             else {
-                                console.log(response);
+                                alert(response.substring(2));
                             }
 
                         },

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using TALNERIX_WEB;
 using Xunit;
@@ -18,6 +19,11 @@ namespace TALNERIX_WEB.Tests
     public static class Portal
     {
         public static readonly WebApplicationFactory<Program> App = new WebApplicationFactory<Program>();
+
+        // The app with its connection string pointed at a port where no database answers.
+        public static WebApplicationFactory<Program> BrokenDatabase() =>
+            App.WithWebHostBuilder(b => b.UseSetting("ConnectionStrings:DefaultConnection",
+                "Server=127.0.0.1;Port=1;Database=talnerix_gpdb;User ID=talnerix;Password=talnerix"));
 
         public static HttpClient Client(WebApplicationFactory<Program> app = null) =>
             (app ?? App).CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });

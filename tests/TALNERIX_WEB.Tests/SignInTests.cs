@@ -1,7 +1,6 @@
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Hosting;
 using Xunit;
 using static TALNERIX_WEB.Tests.Portal;
 
@@ -49,8 +48,7 @@ namespace TALNERIX_WEB.Tests
         [Fact]
         public async Task DatabaseFaultGivesStatusError()
         {
-            using var broken = App.WithWebHostBuilder(b => b.UseSetting("ConnectionStrings:DefaultConnection",
-                "Server=127.0.0.1;Port=1;Database=talnerix_gpdb;User ID=talnerix;Password=talnerix"));
+            using var broken = BrokenDatabase();
             Assert.Equal("ERROR", await StatusAfterSignIn(Client(broken), "company", "company123"));
         }
 
