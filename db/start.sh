@@ -3,6 +3,7 @@
 # db/talnerix_gpdb.sql when the schema is missing. Safe to run again while the server is up.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+export PATH="$PATH:/usr/sbin"
 DATA="$PWD/.mariadb"
 SOCK="$DATA/mariadb.sock"
 PORT=3307
