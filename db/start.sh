@@ -14,7 +14,7 @@ fi
 if ! mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; then
     if [ ! -d "$DATA/data/mysql" ]; then
         mkdir -p "$DATA/data"
-        mariadb-install-db --user=root --datadir="$DATA/data" --auth-root-authentication-method=normal --skip-test-db >"$DATA/install.log"
+        mariadb-install-db --user=root --datadir="$DATA/data" --auth-root-authentication-method=normal --skip-test-db >"$DATA/install.log" 2>&1
     fi
     nohup mariadbd --no-defaults --user=root --datadir="$DATA/data" --bind-address=127.0.0.1 --port=$PORT \
         --socket="$SOCK" --pid-file="$DATA/mariadb.pid" --lower-case-table-names=1 --skip-name-resolve \
