@@ -50,8 +50,10 @@ namespace AspNetCore
             WriteSelectListOptions(ViewBag.EmpCat);
             WriteSelectEnd();
             WriteTextField("IP_MEMBER_SALARY", "Salary", false);
-            // The package is not stored with the member: it only chooses the GTL and GAHIB amounts.
-            WriteSelectStart("Package", "Package", true);
+            // The package is not stored with the member: it only chooses the GTL and GAHIB amounts,
+            // so its list has no name and is not posted.
+            WriteFieldLabel("Package", "Package");
+            WriteLiteral("            <select class=\"form-control\" id=\"Package\" required>\r\n");
             await WritePromptOption(WritePackagePromptOption);
             WriteSelectListOptions(ViewBag.Package);
             WriteSelectEnd();
@@ -183,12 +185,8 @@ namespace AspNetCore
             WriteFieldLabel(name, label);
             WriteLiteral("            <select class=\"form-control\" id=\"");
             Write(name);
-            // The package list has no name, so it is not posted with the member's fields.
-            if (name != "Package")
-            {
-                WriteLiteral("\" name=\"");
-                Write(name);
-            }
+            WriteLiteral("\" name=\"");
+            Write(name);
             WriteLiteral(required ? "\" required>\r\n" : "\">\r\n");
         }
 

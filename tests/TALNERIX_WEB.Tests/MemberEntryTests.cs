@@ -31,7 +31,7 @@ namespace TALNERIX_WEB.Tests
         }
 
         // The number of members on a plan, as the insurance form's script reads it from PackageDetails.
-        public static async Task<int> MembersOnPlan(HttpClient client, int plan)
+        private static async Task<int> MembersOnPlan(HttpClient client, int plan)
         {
             var page = await client.GetStringAsync("/Home/InsuranceForm");
             var start = page.IndexOf("var PackageDetails =") + 20;
