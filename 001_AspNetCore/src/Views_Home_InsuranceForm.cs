@@ -120,7 +120,7 @@ namespace AspNetCore
     }
 
         .custom-checkbox__checkmark:after {
-            content: "";
+            content: """";
             position: absolute;
             display: none;
             border: solid #fff;

@@ -36,6 +36,7 @@ namespace TALNERIX_WEB.Tests
             {
                 Assert.Equal("true", await Post(client, "/Home/FormSubmit", Company(name)));
                 var form = await client.GetStringAsync("/Home/InsuranceForm");
+                Assert.Contains("content: \"\";", form);
                 Assert.Contains("var OrganizationDetails ={\"org_name\":\"" + name + "\",\"org_business_nature\":\"Trading\"", form);
                 Assert.Contains("\"org_Village\":\"Ban Phonxay\",\"org_province\":\"Vientiane Capital\",\"org_district\":\"Xaysetha\"}", form);
             }
