@@ -30,7 +30,7 @@ using ElnoTix.Shared;
             WriteLiteral("        <div class=\"section-input-form\">\r\n            <div class=\"input-text-field\">\r\n                <div class=\"field-item\" style=\"width: 50%;\">\r\n                    ");
    Write(Html.TextBoxFor(m => m.user_name, new { @type = "text", @id = "username", @name = "username" }));
             WriteLiteral("\r\n                    <label class=\"field-placeholder\" for=\"username\">Username <span style=\"color: #da291c\">*</span></label>\r\n                </div>\r\n            </div>\r\n            <!-- Password -->\r\n            <div class=\"input-text-field\">\r\n                <div class=\"field-item\" style=\"width: 50%;\">\r\n                    ");
-   Write(Html.TextBoxFor(m => m.user_password, new { @type = "text", @id = "password", @name = "password" }));
+   Write(Html.PasswordFor(m => m.user_password, new { @id = "password", @name = "password" }));
             WriteLiteral("\r\n                    <label class=\"field-placeholder\" for=\"password\">Password <span style=\"color: #da291c\">*</span></label>\r\n                </div>\r\n            </div>\r\n        </div>\r\n        <div class=\"notification-form__content\">\r\n            <div class=\"notification-form__title loginerror\"></div>\r\n        </div>\r\n        <button class=\"cta-primary\" type=\"submit\" id=\"Login\" name=\"command\" value=\"Login\"><span>Login</span></button>\r\n        <button class=\"cta-primary\" type=\"submit\" id=\"Clear\" name=\"command\" value=\"Clear\"><span>Clear</span></button>\r\n");
     }
             WriteLiteral("    <br/>\r\n    <p style=\"font-size:18px\">If you don\'t have a username and password, or password is not working please write to _____</p>\r\n</div>\r\n\r\n\r\n\r\n");

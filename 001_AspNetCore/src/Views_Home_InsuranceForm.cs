@@ -748,21 +748,22 @@ namespace AspNetCore
                 else if ($('#mode2').is("":checked"")) {
                     IP_PAYMENT_MODE = $('#mode2').val();
                ");
-                // Only the first chosen file's name is read and posted. The file's contents are
-                // not part of this request. The insurer name and termination date are read even
-                // when No is ticked, so text typed before switching to No is still sent.
+                // Each chosen file is posted beside its name, as multipart form data. The insurer
+                // name and termination date are read even when No is ticked, so text typed before
+                // switching to No is still sent.
                 WriteLiteral(@" }
 
                 var IP_APPL_APPLICANT_SIGNATURE_FILE, IP_APPL_COMPANY_STAMP_FILE;
+                var files = new FormData();
                 var fi = document.getElementById('Signature');
                 if (fi.files.length > 0) {
                     IP_APPL_APPLICANT_SIGNATURE_FILE = fi.files[0].name;
-
+                    files.append('Signature', fi.files[0]);
                 }
                 var fi = document.getElementById('Stamp');
                 if (fi.files.length > 0) {
                     IP_APPL_COMPANY_STAMP_FILE = fi.files[0].name;
-
+                    files.append('Stamp', fi.files[0]);
                 }
                 var IP_APPLICATION_DATE = $(""#ApplicationDate"").val();
                 var IP_APPL_APPLICANT_NAME = $(""#ApplicantName"").val();
@@ -773,11 +774,13 @@ namespace AspNetCore
                     $.ajax({
                         url: ""ApplicationDataInsert"",
                         type: 'POST',
+                        processData: false,
+                        contentType: false,
              ");
-                // jQuery sends these as form-urlencoded fields, so each key has to match a
+                // These are added to the files' multipart form data, so each key has to match a
                 // parameter name the server reads. The URL is relative to the page: a page at
                 // /Home/InsuranceForm posts to /Home/ApplicationDataInsert.
-                WriteLiteral(@"           data: {
+                WriteLiteral(@"           data: toFormData(files, {
                             IP_APPL_EFFECTIVE_DATE: IP_APPL_EFFECTIVE_DATE,
                             IP_APPL_QUOTE_NUM: IP_APPL_QUOTE_NUM,
                             IP_PAYMENT_MODE: IP_PAYMENT_MODE,
@@ -789,7 +792,7 @@ namespace AspNetCore
                             IP_APPL_COMPANY_STAMP_FILE: IP_APPL_COMPANY_STAMP_FILE,
                             IP_APPL_APPLICANT_NAME: IP_APPL_APPLICANT_NAME,
                             IP_APPL_APPLICANT_POSITION: IP_APPL_APPLICANT_POSITION
-                        },
+                        }),
 
                         success: function (response) {
                             if (response.indexOf(""0,"") != 0) {
@@ -820,6 +823,13 @@ namespace AspNetCore
             });
         });
 
+        function toFormData(data, fields) {
+            $.each(fields, function (key, value) {
+                if (value != null) data.append(key, value);
+            });
+            return data;
+        }
+
         const realFileBtn = document.getElementById(""Signature"");
         const customBtn = document.getElementById(""custom-button"");
         const customTxt = document.getElementById(""custom-text"");
@@ -828,7 +838,6 @@ namespace AspNetCore
        ");
                 // Browsers report the path as C:\fakepath\name, and the regex keeps the part after
                 // the last slash or backslash: "C:\fakepath\sign (1).png" becomes "sign (1).png".
-                // Only names made of letters, digits, whitespace, ".", "-", "(" and ")" match it.
                 // Clearing the picker restores the default text.
                 WriteLiteral(@"     realFileBtn.click();
         });
@@ -836,7 +845,7 @@ namespace AspNetCore
         realFileBtn.addEventListener(""change"", function () {
             if (realFileBtn.value) {
                 customTxt.innerHTML = realFileBtn.value.match(
-                    /[\/\\]([\w\d\s\.\-\(\)]+)$/
+                    /[\/\\]([^\/\\]+)$/
                 )[1];
             } else {
                 customTxt.innerHTML = ""No file chosen, yet."";
@@ -853,7 +862,7 @@ namespace AspNetCore
         realFileBtn1.addEventListener(""change"", function () {
             if (realFileBtn1.value) {
                 customTxt1.innerHTML = realFileBtn1.value.match(
-                    /[\/\\]([\w\d\s\.\-\(\)]+)$/
+                    /[\/\\]([^\/\\]+)$/
                 )[1];
             } else {
                 customTxt1.innerHTML = ""No file chose");

@@ -3,12 +3,14 @@ using ElnoTix.Models;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.IO;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.Logging;
 using MySqlConnector;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Hosting;
 
 namespace ElnoTix.Controllers
 {
@@ -16,10 +18,12 @@ namespace ElnoTix.Controllers
     {
         private readonly ILogger<HomeController> _logger;
         private MyDBContext myDbcontext;
+        private IWebHostEnvironment environment;
 		
-		public HomeController(ILogger<HomeController> logger, MyDBContext Context)
+		public HomeController(ILogger<HomeController> logger, MyDBContext Context, IWebHostEnvironment Environment)
         {
             myDbcontext = Context;
+            environment = Environment;
         }
 
         public IActionResult Index()
@@ -540,7 +544,8 @@ namespace ElnoTix.Controllers
         public string ApplicationDataInsert(string IP_APPL_EFFECTIVE_DATE, string IP_APPL_QUOTE_NUM,
                                             int IP_PAYMENT_MODE, int IP_APPL_OTR_GP_INSUR, string IP_APPL_OTR_GP_INS_NAME,
                                             string IP_APPL_OTR_INS_TERMINATION_DT, string IP_APPL_APPLICANT_NAME, string IP_APPL_APPLICANT_POSITION,
-                                            string IP_APPLICATION_DATE, string IP_APPL_APPLICANT_SIGNATURE_FILE, string IP_APPL_COMPANY_STAMP_FILE)
+                                            string IP_APPLICATION_DATE, string IP_APPL_APPLICANT_SIGNATURE_FILE, string IP_APPL_COMPANY_STAMP_FILE,
+                                            IFormFile Signature, IFormFile Stamp)
         {
             int ID_ORG = Convert.ToInt32(HttpContext.Session.GetInt32("user_organization_id"));
             using (MySqlConnection lconn = new MySqlConnection
@@ -578,13 +583,31 @@ namespace ElnoTix.Controllers
 
                     if (ERR_MSG == "")
                     {
-                        return Convert.ToString(lcmd.Parameters["@ID_APPLICATION"].Value)+", ";
+                        string ID_APPLICATION = Convert.ToString(lcmd.Parameters["@ID_APPLICATION"].Value);
+                        SaveApplicationFile(ID_APPLICATION, "Signature", Signature);
+                        SaveApplicationFile(ID_APPLICATION, "Stamp", Stamp);
+                        return ID_APPLICATION+", ";
                     }
                     else
                     {
                         return Convert.ToString("0,"+ERR_MSG);
                     }
                 }
+            }
+        }
+
+        // The file goes to uploads/<application id>/<part>/ under the content root, under its own name.
+        private void SaveApplicationFile(string ID_APPLICATION, string part, IFormFile file)
+        {
+            if (file == null)
+            {
+                return;
+            }
+            string folder = Path.Combine(environment.ContentRootPath, "uploads", ID_APPLICATION, part);
+            Directory.CreateDirectory(folder);
+            using (FileStream stream = System.IO.File.Create(Path.Combine(folder, Path.GetFileName(file.FileName))))
+            {
+                file.CopyTo(stream);
             }
         }
 

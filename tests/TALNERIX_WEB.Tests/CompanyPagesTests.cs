@@ -1,6 +1,10 @@
 using System;
+using System.IO;
 using System.Net;
+using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using MySqlConnector;
@@ -62,9 +66,20 @@ namespace TALNERIX_WEB.Tests
             Assert.Contains("<input id=\"mode2\" value=\"2\"", form);
             var quote = "Q-" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
-            var answer = await Post(client, "/Home/ApplicationDataInsert", Application("2026-03-01", quote));
+            // The page posts the fields and both chosen files as multipart form data.
+            var content = new MultipartFormDataContent();
+            foreach (var (key, value) in Application("2026-03-01", quote))
+            {
+                content.Add(new StringContent(value), key);
+            }
+            content.Add(new ByteArrayContent(Encoding.UTF8.GetBytes("signature")), "Signature", "sign, 1.png");
+            content.Add(new ByteArrayContent(Encoding.UTF8.GetBytes("stamp")), "Stamp", "stamp.png");
+            var answer = await (await client.PostAsync("/Home/ApplicationDataInsert", content)).Content.ReadAsStringAsync();
 
             Assert.Matches("^[1-9][0-9]*, $", answer);
+            var uploads = Path.Combine(App.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath, "uploads", answer.TrimEnd(',', ' '));
+            Assert.Equal("signature", File.ReadAllText(Path.Combine(uploads, "Signature", "sign, 1.png")));
+            Assert.Equal("stamp", File.ReadAllText(Path.Combine(uploads, "Stamp", "stamp.png")));
             using (var connection = new MySqlConnection(App.Services.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")))
             {
                 connection.Open();

@@ -43,6 +43,9 @@ namespace TALNERIX_WEB.Tests
             Assert.Equal("FAILURE", await StatusAfterSignIn(Client(), "company", "wrong"));
             Assert.Equal("FAILURE", await StatusAfterSignIn(Client(), "company", "COMPANY123"));
             Assert.Equal("FAILURE", await StatusAfterSignIn(Client(), "nobody", "company123"));
+            var page = await (await SignIn(Client(), "company", "Secret-77")).Content.ReadAsStringAsync();
+            Assert.Contains("name=\"user_password\" type=\"password\" />", page);
+            Assert.DoesNotContain("Secret-77", page);
         }
 
         [Fact]
@@ -58,7 +61,7 @@ namespace TALNERIX_WEB.Tests
             var page = await Post(Client(), "/Account/Login", ("user_name", "company"), ("user_password", "x"), ("command", "Clear"));
             Assert.Contains("if ('' != ''", page);
             Assert.Contains("name=\"user_name\" type=\"text\" value=\"\"", page);
-            Assert.Contains("name=\"user_password\" type=\"text\" value=\"\"", page);
+            Assert.Contains("name=\"user_password\" type=\"password\" />", page);
         }
 
         [Fact]
