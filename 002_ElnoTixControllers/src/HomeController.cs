@@ -494,10 +494,18 @@ namespace ElnoTix.Controllers
             }
         }
 
+        [HttpPost]
         public string FormSubmit(string IP_ORG_NAME, string IP_ORG_CONTACT_PERSON, string IP_ORG_BUSINESS_NATURE, string IP_ORG_VILLAGE,
                                 string IP_ORG_DISTRICT, string IP_ORG_PROVINCE, string IP_ORG_PRIMARY_EMAIL,
                                 string IP_ORG_EMAIL1, string IP_ORG_EMAIL2, string IP_ORG_EMAIL3, string IP_ORG_TELEPHONE, string IP_ORG_PHONE)
         {
+            var session = HttpContext.Session.GetString("username");
+
+            if (string.IsNullOrEmpty(session))
+            {
+                return "Session expired, please login again";
+            }
+
             int ID_ORG = Convert.ToInt32(HttpContext.Session.GetInt32("user_organization_id"));
             using (MySqlConnection lconn = new MySqlConnection
                                                        (myDbcontext.Database.GetDbConnection().ConnectionString))
@@ -541,12 +549,20 @@ namespace ElnoTix.Controllers
             }
         }
 
+        [HttpPost]
         public string ApplicationDataInsert(string IP_APPL_EFFECTIVE_DATE, string IP_APPL_QUOTE_NUM,
                                             int IP_PAYMENT_MODE, int IP_APPL_OTR_GP_INSUR, string IP_APPL_OTR_GP_INS_NAME,
                                             string IP_APPL_OTR_INS_TERMINATION_DT, string IP_APPL_APPLICANT_NAME, string IP_APPL_APPLICANT_POSITION,
                                             string IP_APPLICATION_DATE, string IP_APPL_APPLICANT_SIGNATURE_FILE, string IP_APPL_COMPANY_STAMP_FILE,
                                             IFormFile Signature, IFormFile Stamp)
         {
+            var session = HttpContext.Session.GetString("username");
+
+            if (string.IsNullOrEmpty(session))
+            {
+                return "0,Session expired, please login again";
+            }
+
             int ID_ORG = Convert.ToInt32(HttpContext.Session.GetInt32("user_organization_id"));
             using (MySqlConnection lconn = new MySqlConnection
                                                       (myDbcontext.Database.GetDbConnection().ConnectionString))
@@ -611,6 +627,7 @@ namespace ElnoTix.Controllers
             }
         }
 
+        [HttpPost]
         public string InsertNewMemberList(string IP_MEMBER_NAME, int IP_MEMBER_ID_TYPE, string IP_MEMBER_ID_NUMBER,
                                             string IP_MEMBER_DOB, int IP_MEMBER_GENDER, int IP_MEMBER_NATIONALITY, string IP_MEMBER_OCCUPATION,
                                             string IP_MEMBER_EMP_SPOU, string IP_MEMBER_RELATED_EMP_NAME, int IP_MEMBER_EMP_CATEGORY, string IP_MEMBER_GADD,
@@ -620,6 +637,13 @@ namespace ElnoTix.Controllers
                                             string IP_MEMBER_BENEFICIARY_REL_2, string IP_MEMBER_BENEFICIARY_3, int IP_MEMBER_PROPORTION_3, string IP_MEMBER_BENEFICIARY_REL_3,
                                             string IP_MEMBER_PHONE, string IP_MEMBER_EMAIL)
         {
+            var session = HttpContext.Session.GetString("username");
+
+            if (string.IsNullOrEmpty(session))
+            {
+                return "Session expired, please login again";
+            }
+
             int ID_ORG = Convert.ToInt32(HttpContext.Session.GetInt32("user_organization_id"));
             using (MySqlConnection lconn = new MySqlConnection
                                                        (myDbcontext.Database.GetDbConnection().ConnectionString))

@@ -94,5 +94,15 @@ namespace TALNERIX_WEB.Tests
                 Assert.Equal("/Account/Login", response.Headers.Location.OriginalString);
             }
         }
+
+        [Fact]
+        public async Task ChangesWithoutSessionAreRefused()
+        {
+            Assert.Equal("Session expired, please login again", await Post(Client(), "/Home/FormSubmit", ("IP_ORG_NAME", "Nobody")));
+            Assert.Equal("0,Session expired, please login again", await Post(Client(), "/Home/ApplicationDataInsert", ("IP_APPL_QUOTE_NUM", "Q")));
+            Assert.Equal("Session expired, please login again", await Post(Client(), "/Home/InsertNewMemberList", ("IP_MEMBER_NAME", "Nobody")));
+            var client = await Company();
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, (await client.GetAsync("/Home/FormSubmit?IP_ORG_NAME=Nobody")).StatusCode);
+        }
     }
 }
