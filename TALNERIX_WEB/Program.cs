@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
-// The three views that come compiled as C# (001_AspNetCore/src), registered under their paths.
+// The three views that come compiled as C# (AspNetCore/), registered under their paths.
 [assembly: Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItem(typeof(AspNetCore.Views_Account_Login), @"mvc.1.0.view", @"/Views/Account/Login.cshtml")]
 [assembly: Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItem(typeof(AspNetCore.Views_Home_InsuranceForm), @"mvc.1.0.view", @"/Views/Home/InsuranceForm.cshtml")]
 [assembly: Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItem(typeof(AspNetCore.Views_Home_UserIndex), @"mvc.1.0.view", @"/Views/Home/UserIndex.cshtml")]
