@@ -13,7 +13,7 @@ namespace AspNetCore
     /// <summary>
     /// The page's markup and script: the form for adding a member, whose fields are the
     /// parameters of HomeController.InsertNewMemberList. The prompt texts come from the helpers
-    /// in UserIndex.cshtml.cs.
+    /// in Views_Home_UserIndex.OptionTexts.cs.
     /// </summary>
     public partial class Views_Home_UserIndex
     {
