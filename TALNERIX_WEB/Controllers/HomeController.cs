@@ -606,7 +606,7 @@ namespace ElnoTix.Controllers
                     }
                     else
                     {
-                        return Convert.ToString("0,"+ERR_MSG);
+                        return "0,"+ERR_MSG;
                     }
                 }
             }
@@ -702,7 +702,7 @@ namespace ElnoTix.Controllers
                     }
                     else
                     {
-                        return Convert.ToString(ERR_MSG);
+                        return ERR_MSG;
                     }
                 }
             }
